@@ -53,7 +53,7 @@ namespace Landevik.WMP {
 						}
 					}
 
-					if ((hWnd = Win32Window.GetWindow(hWnd, (int)Win32Window.GetWindowCmd.GW_HWNDNEXT)) == 0) {
+					if ((hWnd = Win32Window.GetWindow(hWnd, Win32Window.GW_HWNDNEXT)) == 0) {
 						return(0);
 					}
 				}

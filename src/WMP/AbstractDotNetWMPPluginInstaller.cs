@@ -41,7 +41,7 @@ namespace Landevik.WMP {
 			// Installer logging uses separate files, e.g. "wmp_resume_installer.dbg" and ".log",
 			// from the running plugin.
 			if (LogManager.SetLogLevelFromReferenceFile(AbstractDotNetPlugin.BASE_DIRECTORY + "wmp_" + PLUGIN_BASENAME.ToLower() + "_installer.dbg")) {
-				LogManager.SetInstance(LogManager.DEFAULT_KEY, new Log.Interfaces.FileLog(AbstractDotNetPlugin.BASE_DIRECTORY + "wmp_" + PLUGIN_BASENAME.ToLower() + "_installer.log"));
+				LogManager.SetInstance(LogManager.DEFAULT_KEY, new Landevik.Common.Log.Interfaces.FileLog(AbstractDotNetPlugin.BASE_DIRECTORY + "wmp_" + PLUGIN_BASENAME.ToLower() + "_installer.log"));
 				LogManager.GetInstance(LogManager.DEFAULT_KEY).Start();
             }
 			LogManager.GetInstance(LogManager.DEFAULT_KEY).SetInfo("AbstractDotNetPluginInstaller::Initialize", "Initializing installer plugin " + PLUGIN_BASENAME + " (" + Assembly.GetExecutingAssembly().GetName().Version + ")");

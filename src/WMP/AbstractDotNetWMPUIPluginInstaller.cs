@@ -59,7 +59,7 @@ namespace Landevik.WMP {
 		public static void ApplyLocales(string BaseName) {
 			// Plugin name and description come from "<BaseName>_Plugin_Name" and
 			// "<BaseName>_Plugin_Description" in the current language.
-			Win32Registry.SetString(Microsoft.Win32.Registry.LocalMachine, RegPath, "FriendlyName", LocalizationManager.GetInstance().GetString(BaseName + "_Plugin_Name").SetAsBetaSoftware());
+			Win32Registry.SetString(Microsoft.Win32.Registry.LocalMachine, RegPath, "FriendlyName", CSharpCompilation.SetAsBetaSoftware(LocalizationManager.GetInstance().GetString(BaseName + "_Plugin_Name")));
 			Win32Registry.SetString(Microsoft.Win32.Registry.LocalMachine, RegPath, "Description", LocalizationManager.GetInstance().GetString(BaseName + "_Plugin_Description"));
 		}
 

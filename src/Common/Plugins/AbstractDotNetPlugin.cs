@@ -9,6 +9,7 @@ using Landevik.Common.Log;
 using Landevik.Common.UI;
 using Landevik.Common.Resources;
 using Landevik.Common.Data.Serialization;
+using PropertyManager = Landevik.Common.Data.Serialization.PropertyManager;
 
 namespace Landevik.Common.Plugins {
 

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Landevik.Common.Data.Serialization;
+using PropertyManager = Landevik.Common.Data.Serialization.PropertyManager;
 using Landevik.Common.Log;
 using Landevik.Common.Plugins;
 using Landevik.Common.Resources;

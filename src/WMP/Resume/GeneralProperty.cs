@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Landevik.Common.Log;
 using Landevik.Common.Plugins;
 using Landevik.Common.Data.Serialization;
+using PropertyManager = Landevik.Common.Data.Serialization.PropertyManager;
 using Landevik.Common.Resources;
 
 namespace Landevik.WMP.Resume

@@ -2,6 +2,7 @@ using System;
 
 using System.Windows.Forms;
 using Landevik.Common.Data.Serialization;
+using PropertyManager = Landevik.Common.Data.Serialization.PropertyManager;
 using Landevik.Common.Log;
 using Landevik.Common.Net;
 using Landevik.Common.Plugins;
