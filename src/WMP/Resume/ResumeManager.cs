@@ -5,6 +5,7 @@ namespace Landevik.WMP.Resume
 	using System.Windows.Forms;
 
 	using Landevik.Common.Data.Serialization;
+	using PropertyManager = Landevik.Common.Data.Serialization.PropertyManager;
 	using Landevik.Common.Plugins;
 	using Landevik.Common.Log;
 	using Landevik.Common.Win32;
@@ -42,6 +43,20 @@ namespace Landevik.WMP.Resume
 		{
 			if (Instance == null) Instance = new ResumeManager();
 			return Instance;
+		}
+
+		/// <summary>
+		/// Created at the plug-in's activation: loads the stored playlist, follows the player's core
+		/// and offers the resume while the player's playlist is still empty.
+		/// </summary>
+		private ResumeManager()
+		{
+			playlist = XmlSerialization.Deserialize<XmlDictionary>(PlaylistStorageFile);
+			if (playlist == null) playlist = new XmlDictionary();
+			elapsedevent = new System.Timers.ElapsedEventHandler(Tick);
+			AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.CurrentItemChange += WMPCore_CurrentItemChange;
+			AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.CurrentPlaylistChange += WMPCore_CurrentPlaylistChange;
+			CheckBeforeRestore();
 		}
 
 		private void CheckBeforeRestore()
@@ -199,7 +214,7 @@ namespace Landevik.WMP.Resume
 						{
 						// Exceptions while reading playState are logged and the loop keeps
 						// polling.
-						done = (((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).playState != WMPPlayState.wmppsPlaying);
+						done = (((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).playState == WMPPlayState.wmppsPlaying);
 						}
 					catch (System.Runtime.InteropServices.COMException e)
 						{
