@@ -89,7 +89,7 @@ namespace Landevik.Tests
         /// <summary>
         /// Acts on the next modal form of that type once it shows, from within its own loop.
         /// </summary>
-        public static void WhenShown<TForm>(Action<TForm> act) where TForm : Form
+        public static IDisposable WhenShown<TForm>(Action<TForm> act) where TForm : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
@@ -104,6 +104,7 @@ namespace Landevik.Tests
                 act(form);
             };
             timer.Start();
+            return timer;
         }
 
         public static T Find<T>(Control parent, string name) where T : Control

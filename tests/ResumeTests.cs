@@ -40,6 +40,7 @@ namespace Landevik.Tests
         {
             UIResume plugin = Plugin.Create();
             Plugin.Set("SaveFrequency", 1);
+            Plugin.Set("SaveToDiskFrequency", 1);
             WMPCoreClass core = new WMPCoreClass();
 
             plugin.SetCore(core);
@@ -49,7 +50,7 @@ namespace Landevik.Tests
             core.controls.play();
             core.currentMedia = core.currentPlaylist[1];
             core.controls.currentPosition = 30;
-            Plugin.Pump(1500);
+            Assert.True(Plugin.PumpUntil(() => File.Exists(Plugin.PlaylistFile), 3000));
             plugin.SetCore(null);
 
             Assert.False(plugin.IsEnabled);
@@ -98,10 +99,9 @@ namespace Landevik.Tests
             Plugin.WhenShown<ResumeConfirmation>(form => Plugin.Click(form, "btCancel"));
 
             WMPCoreClass core = StartEmpty(plugin);
-            Plugin.Pump(1500);
 
+            Assert.True(Plugin.PumpUntil(() => ReadPlaylist()?.Count == 0, 3000));
             Assert.Equal(0, core.currentPlaylist.count);
-            Assert.Equal(0, ReadPlaylist().Count);
             plugin.SetCore(null);
         }
 
@@ -111,12 +111,17 @@ namespace Landevik.Tests
             WritePlaylist(new MediaElement("/music/a.mp3", "a", 0), new MediaElement("/music/b.ogg", "b", 0));
             UIResume plugin = Plugin.Create(keepFiles: true);
             Plugin.Set("ConfirmResume", false);
+            bool asked = false;
+            WMPCoreClass core;
 
-            WMPCoreClass core = StartEmpty(plugin);
+            using (Plugin.WhenShown<ResumeConfirmation>(form => { asked = true; Plugin.Click(form, "btCancel"); }))
+                core = StartEmpty(plugin);
 
-            Assert.Empty(Application.OpenForms.OfType<ResumeConfirmation>());
+            Assert.False(asked);
             Assert.Equal(new[] { "a", "b" }, Names(core.currentPlaylist));
             Assert.Equal(WMPPlayState.wmppsPlaying, core.playState);
+            // Lets the position's thread end before another test's core takes its place.
+            Plugin.Pump(300);
             plugin.SetCore(null);
         }
 
@@ -127,7 +132,8 @@ namespace Landevik.Tests
             UIResume plugin = Plugin.Create(keepFiles: true);
             WMPCoreClass core = Plugin.Playing("/music/z.mp3");
 
-            plugin.SetCore(core);
+            using (Plugin.WhenShown<ResumeConfirmation>(form => Plugin.Click(form, "btApply")))
+                plugin.SetCore(core);
 
             Assert.Equal(new[] { "z" }, Names(core.currentPlaylist));
             plugin.SetCore(null);
