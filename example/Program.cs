@@ -14,6 +14,7 @@ namespace Landevik.Example
         private static UIResume plugin;
         private static SynchronizationContext loop;
 
+        [STAThread]
         public static void Main(string[] args)
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());

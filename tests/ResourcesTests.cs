@@ -20,7 +20,8 @@ namespace Landevik.Tests
             Assert.NotNull(Properties.wmp_plugin_logo);
             using (StreamReader about = new StreamReader(LocalizationManager.GetInstance().GetStream("document_about")))
                 Assert.StartsWith("{\\rtf1", about.ReadToEnd());
-            Assert.InRange(DateTime.Now - CSharpCompilation.CompilationDate(), TimeSpan.FromSeconds(1), TimeSpan.FromDays(1));
+            // Without a readable timestamp the date falls back to now, after the build.
+            Assert.True(CSharpCompilation.CompilationDate() <= File.GetLastWriteTime(typeof(Properties).Assembly.Location));
         }
     }
 }

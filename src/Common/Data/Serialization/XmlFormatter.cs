@@ -29,6 +29,10 @@ namespace Landevik.Common.Data.Serialization
 
         private static void Register(Assembly assembly)
         {
+            // Only this assembly and those built against it can carry the attribute.
+            Assembly own = typeof(XmlableAttribute).Assembly;
+            if (assembly != own && !Array.Exists(assembly.GetReferencedAssemblies(), name => name.FullName == own.FullName)) return;
+
             Type[] types;
             try
             {
