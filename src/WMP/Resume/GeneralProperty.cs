@@ -96,6 +96,8 @@ namespace Landevik.WMP.Resume
             this.lblSaveToDiskFrequencyMinSec.Text = string.Format ( LocalizationManager.GetInstance().GetString("Resume_Options_General_Frequency"), this.barSaveFrequency.Value );
             this.lblSaveToDiskFrequencyMaxSec.Text = string.Format ( LocalizationManager.GetInstance().GetString("Resume_Options_General_Frequency"), this.barSaveFrequency.Value * 10 );
             this.barSaveFrequency.TickFrequency = 1;
+            // The disk range follows the memory value too, as at load.
+            this.barSaveToDiskFrequency.SetRange(this.barSaveFrequency.Value, 10 * this.barSaveFrequency.Value);
             this.barSaveToDiskFrequency.TickFrequency = this.barSaveFrequency.Value;
             // Steps by the memory interval so the disk interval moves in multiples of it.
             this.barSaveToDiskFrequency.SmallChange = this.barSaveFrequency.Value;

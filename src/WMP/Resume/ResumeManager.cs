@@ -269,6 +269,8 @@ namespace Landevik.WMP.Resume
 
 			LogManager.GetInstance(LogManager.DEFAULT_KEY).SetInfo("ResumeManager::ReloadPlaylist", "Playlist change detected: Loading all playlist elements into memory...");
 
+			// Dump holds this lock on the timer thread while it updates and saves the playlist.
+			lock (playlist)
 			try
 				{
 				playlist.Clear();
