@@ -16,8 +16,8 @@ namespace Landevik.Common.Data
     public class FlatConfigCollection
     {
         /// <summary>
-        /// When true, each Set, including defaults stored by GetString and GetInt on a miss,
-        /// appends a line to the loaded file.
+        /// When true, each Set of a value that is not null, including defaults stored by GetString
+        /// and GetInt on a miss, appends a line to the loaded file.
         /// </summary>
         public bool EnableKeyAdjustementOnFly = true;
 
@@ -56,8 +56,9 @@ namespace Landevik.Common.Data
 
                 
                 // Appends even when the key existed; Load keeps the first line per key, so such a
-                // change is not read back on reload.
-                if(EnableKeyAdjustementOnFly) AddAWholeNewString(key, val); 
+                // change is not read back on reload. A null is not written: it would be read back
+                // as an empty text.
+                if(EnableKeyAdjustementOnFly && val != null) AddAWholeNewString(key, val); 
 
             }
             catch { }
@@ -208,7 +209,7 @@ namespace Landevik.Common.Data
 
                 LogManager.GetInstance(LogManager.DEFAULT_KEY).SetInfo("Language::Load","Loading '"+fileName+"'");
                 // Load(Stream) disposes its reader, which closes this FileStream too.
-                Load(new FileStream(fileName,  System.IO.FileMode.Open));
+                Load(new FileStream(fileName,  System.IO.FileMode.Open, FileAccess.Read));
                 // Load(Stream) catches its own errors, so this also runs after a partial read.
                 OriginalFileName = fileName ;
             }

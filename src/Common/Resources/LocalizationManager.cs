@@ -166,7 +166,7 @@ namespace Landevik.Common.Resources
 		
 			try
 				{
-				GetLocalization(language);
+				if (GetLocalization(language) == null) return false;
 
 				currentLocale = language;
 				
@@ -213,11 +213,11 @@ namespace Landevik.Common.Resources
 				// Not default ? => Target is an external file
 				if (sLoc != DEFAULT_LANGUAGEFILE_KEY)
 					{
-					string filepath = AbstractDotNetPlugin.BASE_DIRECTORY + l.Code + Path.DirectorySeparatorChar + l.GetString(key);
+					string filepath = AbstractDotNetPlugin.BASE_DIRECTORY + "Languages" + Path.DirectorySeparatorChar + l.Code.ToLower() + Path.DirectorySeparatorChar + l.GetString(key);
 
 					if (!File.Exists(filepath)) return null;
 					
-					return new FileStream(filepath, FileMode.Open);
+					return new FileStream(filepath, FileMode.Open, FileAccess.Read);
 					}
 
 				// So it's an embedded resource

@@ -10,8 +10,10 @@ namespace Landevik.Common.Win32
 	{
 		public static void SetAsBetaSoftware(Form f, int xPosition, int yPosition)
 		{
-			if(xPosition != 0 || xPosition != 0)
+			if(xPosition != 0 || yPosition != 0)
 			{
+				// A form whose texts are reloaded gets its label once: the earlier one goes.
+				if (f.Controls.ContainsKey("lblBetaSoftware")) f.Controls["lblBetaSoftware"].Dispose();
 				Label lblBetaSoftware = new Label();
 				lblBetaSoftware.Font = new Font(f.Font.Name, 18, FontStyle.Italic);
 				lblBetaSoftware.ForeColor = Color.Red;

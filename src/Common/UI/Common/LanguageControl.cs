@@ -16,8 +16,6 @@ namespace Landevik.Common.UI.Common
         public LanguageControl()
         {
              InitializeComponent();
-           
-             Load += new System.EventHandler(this.LanguageControl_Load);
         }
 
         private void LanguageControl_Load(object sender, EventArgs e)
@@ -51,6 +49,8 @@ namespace Landevik.Common.UI.Common
         /// </summary>
         public void ReloadLanguageList()
         {
+            // Filling the list is not a choice of the user's: the handler is attached again after it.
+            listUILanguage.SelectedIndexChanged -= listUILanguage_SelectedIndexChanged;
 		    listUILanguage.Items.Clear();
 
             // Récupère les langues disponibles
@@ -61,18 +61,17 @@ namespace Landevik.Common.UI.Common
 		    {
                 try
                 {
-				    // A language that fails to load is skipped, which shifts the indices out of
-				    // step with GetLanguages.
-				    listUILanguage.Items.Add(LocalizationManager.GetInstance().GetLocalization(language).Name);
+				    // A language that fails to load is listed under its code, which keeps the
+				    // indices in step with GetLanguages.
+				    Language locale = LocalizationManager.GetInstance().GetLocalization(language);
+				    listUILanguage.Items.Add(locale != null ? locale.Name : language);
 
-                    // Preselecting the current locale fires SelectedIndexChanged while the list is
-                    // being filled.
                     if (LocalizationManager.GetInstance().CurrentLocale.Code==language)
                         listUILanguage.SelectedIndex = listUILanguage.Items.Count-1;
                 }
                 catch (Exception ) { }
 		    }
-            
+            listUILanguage.SelectedIndexChanged += listUILanguage_SelectedIndexChanged;
         }
 
         private void listUILanguage_SelectedIndexChanged(object sender, EventArgs e)
@@ -94,8 +93,10 @@ namespace Landevik.Common.UI.Common
 
                 }
             }
-            catch (Exception ) { }
-           
+            catch (Exception ex)
+            {
+                LogManager.GetInstance(LogManager.DEFAULT_KEY).SetError("LanguageControl::listUILanguage_SelectedIndexChanged", ex.ToString());
+            }
            
 
           
