@@ -96,10 +96,10 @@ namespace Landevik.WMP {
 			m_Control = null;
 		}
 
-		public void OnCreation() {
+		public virtual void OnCreation() {
 		}
 
-		public void OnDestruction() {
+		public virtual void OnDestruction() {
 		}
 
 		/// <summary>

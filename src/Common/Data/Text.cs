@@ -23,7 +23,7 @@ namespace Landevik.Common.Data
         public static int UTF8ByteArrayToInt16(byte[] characters, int start)
         { return BitConverter.ToInt16(characters, start); }
         public static float UTF8ByteArrayToFloat(byte[] characters, int start)
-        { return BitConverter.ToInt32(characters, start); }
+        { return BitConverter.ToSingle(characters, start); }
         /// <summary>
         /// Reverses four bytes, giving a big-endian read on a little-endian machine: 00 00 01 00
         /// gives 256.

@@ -34,7 +34,8 @@ namespace Landevik.Common.UI
 				// when there is none.
 				int leftshift = BackgroundImage==null?4:BackgroundImage.Width+4;
 				// Centres the text vertically using its measured height.
-				pevent.Graphics.DrawString(ButtonizedText, Font, new SolidBrush(ForeColor), leftshift,(ClientSize.Height-stringRect.Height)/2);
+				using (SolidBrush brush = new SolidBrush(ForeColor))
+					pevent.Graphics.DrawString(ButtonizedText, Font, brush, leftshift,(ClientSize.Height-stringRect.Height)/2);
 				}
 			}
 		}

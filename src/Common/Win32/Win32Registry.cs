@@ -163,7 +163,7 @@ namespace Landevik.Common.Win32
 			else if (dwType == 6) {
 				ASCIIEncoding aEnc = new ASCIIEncoding();
 				UnicodeEncoding wideEnc = new UnicodeEncoding();
-				m_Data = Encoding.Convert(aEnc, wideEnc, m_Data);
+				m_Data = Encoding.Convert(aEnc, wideEnc, aEnc.GetBytes(strValue));
 			}
 			// Multi-string
 			else if (dwType == 7) {
@@ -278,12 +278,12 @@ namespace Landevik.Common.Win32
 
 		/// <summary>
 		/// Returns null for a missing key or value, or for a value that is not a string. The
-		/// failure is logged. The key is opened with write access.
+		/// failure is logged. The key is opened for reading only.
 		/// </summary>
 		public static string GetString(RegistryKey hive, string key, string val)
 		{
 			try {
-				using (RegistryKey rkey = hive.OpenSubKey(key, true)) {
+				using (RegistryKey rkey = hive.OpenSubKey(key, false)) {
 					return (string) rkey.GetValue(val);
 				}
 			}

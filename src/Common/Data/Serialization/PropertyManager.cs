@@ -85,7 +85,8 @@ namespace Landevik.Common.Data.Serialization
 				// Existing entries are dropped before reading, so the result holds only what the
 				// XML contains.
 				props.Clear();
-				foreach (XmlElement tmpEle in xmlEle)
+				// Comments and elements without a name are passed over.
+				foreach (XmlElement tmpEle in xmlEle.SelectNodes("*[@name]"))
 				{
 					// Each item element is expected to wrap exactly one child element holding the
 					// value.

@@ -6,6 +6,7 @@ namespace Landevik.Common.Data.Serialization
 	using System.Collections.Generic;
 
 	using Landevik.Common.Data.Serialization.Types;
+	using Landevik.Common.Log;
 
 	/// <summary>
 	/// XML Wrapper/Validator Class
@@ -40,8 +41,8 @@ namespace Landevik.Common.Data.Serialization
 		/// </summary>
 		public static void Serialize(string filename, IXmlable obj)
 		{
-			// The document is written only once it has been fully built; any failure is swallowed,
-			// leaving the file unchanged or partly written with no error raised.
+			// The document is written only once it has been fully built; a failure is passed on to
+			// the caller, and the file may be left unchanged or partly written.
 			XmlDocument doc = new XmlDocument();
 			IXmlFormatter		formatter		= FepXmlableFactory.CreateXmlFormatter();
 			IXmlContext			cnt				= FepXmlableFactory.CreateXmlContext(formatter, doc);
@@ -65,6 +66,7 @@ namespace Landevik.Common.Data.Serialization
 				}
 			catch (Exception)
 				{
+				throw;
 				}
 			}
 
@@ -74,7 +76,7 @@ namespace Landevik.Common.Data.Serialization
 		public static T Deserialize<T>(string filename) where T : IXmlable
 		{
 			// Returns default(T) for a missing, unreadable or invalid file, so callers must handle
-			// null.
+			// null; an unreadable or invalid file is logged.
 			if (!File.Exists(filename)) return default(T);
 
 			XmlDocument doc = new XmlDocument();
@@ -90,8 +92,9 @@ namespace Landevik.Common.Data.Serialization
 
 				o = (T)cnt.FromXml(doc.DocumentElement);
 				}			
-			catch (Exception)
+			catch (Exception e)
 				{
+				LogManager.GetInstance(LogManager.DEFAULT_KEY).SetError("XmlSerialization::Deserialize(" + filename + ")", e.ToString());
 				}
 
 			if (o == null) o = default(T);
@@ -173,14 +176,14 @@ namespace Landevik.Common.Data.Serialization
 
 /// <summary>
 /// Each child is a property element whose name attribute is the key and whose first child is the
-/// value; entries that fail to convert are skipped.
+/// value; entries that fail to convert are skipped, and so are comments and unnamed elements.
 /// </summary>
 public virtual void FromXml(XmlElement xmlEle, IXmlContext cnt)
 {
     try
     {
         Clear();
-        foreach (XmlElement entry in xmlEle)
+        foreach (XmlElement entry in xmlEle.SelectNodes("*[@name]"))
         {
             IXmlable o = cnt.FromXml((XmlElement)entry.FirstChild);
             if (o == null) continue;

@@ -92,10 +92,17 @@ namespace Landevik.Common.Log.Interfaces
                     else
                         sw = File.AppendText(fileName);
 
-                    sw.WriteLine(logMessage);
-                    sw.Flush();
-                    // Closed on each message so the file is not held open between writes.
-                    sw.Close();
+                    try
+                    {
+                        sw.WriteLine(logMessage);
+                        sw.Flush();
+                    }
+                    finally
+                    {
+                        // Closed on each message, even a failed one, so the file is not held open
+                        // between writes.
+                        sw.Close();
+                    }
                 }
 
             }catch(Exception)
