@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Landevik.Common.Data.Serialization;
+using PropertyManager = Landevik.Common.Data.Serialization.PropertyManager;
 using Landevik.Common.Plugins;
 using Landevik.Common.Resources;
 using Landevik.Common.UI;
@@ -26,17 +27,21 @@ namespace Landevik.Tests
         {
             UIResume plugin = Plugin.Create();
             plugin.SetCore(Plugin.Playing("/music/a.mp3"));
+            int[] diskRange = null;
             Plugin.WhenShown<PropertyPage>(form =>
             {
                 Plugin.Find<CheckBox>(form, "ckConfirmResume").Checked = false;
                 Scroll(Plugin.Find<TrackBar>(form, "barSaveFrequency"), 1);
-                Scroll(Plugin.Find<TrackBar>(form, "barSaveToDiskFrequency"), 2);
+                TrackBar disk = Plugin.Find<TrackBar>(form, "barSaveToDiskFrequency");
+                diskRange = new[] { disk.Minimum, disk.Maximum };
+                Scroll(disk, 2);
                 Plugin.Click(form, "btApply");
             });
 
             plugin.DisplayPropertyPage(IntPtr.Zero);
             File.Delete(Plugin.PlaylistFile);
 
+            Assert.Equal(new[] { 1, 10 }, diskRange);
             XmlDictionary saved = XmlSerialization.Deserialize<XmlDictionary>(Plugin.SettingsFile);
             Assert.False(saved.Get<bool>("ConfirmResume", true));
             Assert.Equal(1, saved.Get<int>("SaveFrequency"));
@@ -67,30 +72,48 @@ namespace Landevik.Tests
             string folder = Path.Combine(AbstractDotNetPlugin.BASE_DIRECTORY, "Languages", "en");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "languagefile_en.lng"),
-                "Language.Name=English\nCommon_Options_Title=Settings\nCommon_Button_Apply=Apply\n");
+                "Language.Name=English\nCommon_Options_Title=Settings\nCommon_Button_Apply=Apply\ndocument_about=about.rtf\n");
+            File.WriteAllText(Path.Combine(folder, "about.rtf"), "{\\rtf1 About}");
             try
             {
                 UIResume plugin = Plugin.Create();
                 string[] languages = null;
-                string title = null;
+                string title = null, languageOnShow = "none", about = null;
+                int betaLabels = 0;
                 Plugin.WhenShown<PropertyPage>(form =>
                 {
                     TreeView tree = Plugin.Find<TreeView>(form, "optionTree");
                     tree.SelectedNode = tree.Nodes["Common_Options_Languages"];
                     ComboBox list = Plugin.Find<ComboBox>(form, "listUILanguage");
                     languages = list.Items.Cast<string>().ToArray();
+                    languageOnShow = PropertyManager.GetInstance().Properties.Get<string>("Language");
                     list.SelectedIndex = 1;
                     title = form.Text;
+                    betaLabels = form.Controls.Find("lblBetaSoftware", false).Length;
+                    tree.SelectedNode = tree.Nodes["Common_Options_About"];
+                    about = Plugin.Find<RichTextBox>(form, "textboxAbout").Text.Trim();
                     Plugin.Click(form, "btApply");
                 });
 
                 plugin.DisplayPropertyPage(IntPtr.Zero);
 
                 Assert.Equal(new[] { "Français", "English" }, languages);
+                Assert.Null(languageOnShow);
                 Assert.StartsWith("Settings", title);
+                Assert.Equal(1, betaLabels);
+                Assert.Equal("About", about);
                 Assert.Equal("Apply", LocalizationManager.GetInstance().GetString("Common_Button_Apply"));
                 Assert.Equal("Annuler", LocalizationManager.GetInstance().GetString("Common_Button_Cancel"));
                 Assert.Equal("en", XmlSerialization.Deserialize<XmlDictionary>(Plugin.SettingsFile).Get<string>("Language"));
+
+                // At the next start, texts the language lacks still come from the default one.
+                Plugin.Create(true);
+                Assert.Equal("Annuler", LocalizationManager.GetInstance().GetString("Common_Button_Cancel"));
+
+                // A chosen language whose folder is gone leaves the default one in place.
+                Directory.Delete(folder, true);
+                Plugin.Create(true);
+                Assert.Equal("fr", LocalizationManager.GetInstance().CurrentLocale.Code);
             }
             finally
             {
@@ -100,7 +123,7 @@ namespace Landevik.Tests
         }
 
         [Fact]
-        public void DebugFileBesideThePluginTurnsTheLogOn()
+        public void DebugFileBesideThePluginTurnsTheLogOnAndSettingsFailuresReachIt()
         {
             string level = Path.Combine(AbstractDotNetPlugin.BASE_DIRECTORY, "wmp_resume.dbg");
             string log = Path.Combine(AbstractDotNetPlugin.BASE_DIRECTORY, "wmp_resume.log");
@@ -110,6 +133,11 @@ namespace Landevik.Tests
                 File.WriteAllText(level, "15");
                 Plugin.Create();
                 Assert.Contains("Initializing plugin wmp_Resume", File.ReadAllText(log));
+                File.WriteAllText(Plugin.SettingsFile, "<XmlDictionary>");
+                Plugin.Create(true);
+                PropertyManager.GetInstance().SaveAs(Path.Combine(Plugin.Home, "missing", "settings.xml"));
+                Assert.Contains("XmlSerialization::Deserialize", File.ReadAllText(log));
+                Assert.Contains("PropertyManager::SaveAs", File.ReadAllText(log));
 
                 File.Delete(level);
                 File.Delete(log);

@@ -22,6 +22,12 @@ namespace Landevik.Tests
         }
 
         [Fact]
+        public void FloatIsReadFromItsFourStoredBytes()
+        {
+            Assert.Equal(1.5f, Text.UTF8ByteArrayToFloat(new byte[] { 9, 0, 0, 0xC0, 0x3F }, 1));
+        }
+
+        [Fact]
         public void OnlyLevelsWhoseBitsAreAllSetAreLogged()
         {
             int saved = LogManager.VERBOSE_LEVEL;

@@ -59,9 +59,10 @@ namespace Landevik.Tests
         }
 
         [Fact]
-        public void ElementOfUnknownNameIsSkipped()
+        public void UnknownElementsCommentsAndUnnamedEntriesAreSkipped()
         {
             File.WriteAllText(file, "<XmlDictionary><property name=\"x\"><Unknown>1</Unknown></property>"
+                + "<!-- by hand --><property><Integer>1</Integer></property>"
                 + "<property name=\"y\"><Integer>7</Integer></property></XmlDictionary>");
 
             XmlDictionary read = XmlSerialization.Deserialize<XmlDictionary>(file);
