@@ -44,8 +44,8 @@ namespace Landevik.Common.Data.Serialization
 			// The document is written only once it has been fully built; a failure is passed on to
 			// the caller, and the file may be left unchanged or partly written.
 			XmlDocument doc = new XmlDocument();
-			IXmlFormatter		formatter		= FepXmlableFactory.CreateXmlFormatter();
-			IXmlContext			cnt				= FepXmlableFactory.CreateXmlContext(formatter, doc);
+			IXmlFormatter		formatter		= XmlableFactory.CreateXmlFormatter();
+			IXmlContext			cnt				= XmlableFactory.CreateXmlContext(formatter, doc);
 			
 			try
 				{
@@ -86,8 +86,8 @@ namespace Landevik.Common.Data.Serialization
 				{
 				doc.Load(filename);
 
-				IXmlFormatter		formatter		= FepXmlableFactory.CreateXmlFormatter();
-				IXmlContext			cnt				= FepXmlableFactory.CreateXmlContext(formatter, doc);
+				IXmlFormatter		formatter		= XmlableFactory.CreateXmlFormatter();
+				IXmlContext			cnt				= XmlableFactory.CreateXmlContext(formatter, doc);
 				
 
 				o = (T)cnt.FromXml(doc.DocumentElement);

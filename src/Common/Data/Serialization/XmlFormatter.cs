@@ -56,12 +56,12 @@ namespace Landevik.Common.Data.Serialization
 
         public object Deserialize(XmlDocument doc)
         {
-            return FepXmlableFactory.CreateXmlContext(this, doc).FromXml(doc.DocumentElement);
+            return XmlableFactory.CreateXmlContext(this, doc).FromXml(doc.DocumentElement);
         }
 
         public void Serialize(XmlDocument doc, object graph)
         {
-            doc.AppendChild(FepXmlableFactory.CreateXmlContext(this, doc).ToXml((IXmlable)graph));
+            doc.AppendChild(XmlableFactory.CreateXmlContext(this, doc).ToXml((IXmlable)graph));
         }
 
         public bool GetXmlTypeInfo(string xmlName, out ConstructorInfo constructInfo, out bool isUnique)

@@ -3,7 +3,7 @@ namespace Landevik.Common.Data.Serialization
     /// <summary>
     /// Single place that builds the formatter and context pair used for XML reading and writing.
     /// </summary>
-    public static class FepXmlableFactory
+    public static class XmlableFactory
     {
         public static IXmlFormatter CreateXmlFormatter()
         {
