@@ -60,7 +60,7 @@ namespace Landevik.Common.Win32
 			int m_iDataCount = 0;
 			byte[] m_Data = null;
 
-			if (dwType == 1 || dwType == 2) {
+			if (dwType == REG_SZ || dwType == REG_EXPAND_SZ) {
 				ASCIIEncoding aEnc = new ASCIIEncoding();
 				// The appended space is overwritten with 0 to give the terminator, e.g. "abc"
 				// becomes 61 62 63 00. Only ASCII is kept.
@@ -68,8 +68,8 @@ namespace Landevik.Common.Win32
 				m_Data[m_Data.Length - 1] = 0;
 			}
 
-			else if (dwType == 3
-				|| dwType == 8 || dwType == 10) {
+			else if (dwType == REG_BINARY
+				|| dwType == REG_RESOURCE_LIST || dwType == REG_RESOURCE_REQUIREMENTS_LIST) {
 				if (strValue.Length == 0) {
 					m_Data = new byte[1];
 					m_Data[0] = 0;
@@ -93,7 +93,7 @@ namespace Landevik.Common.Win32
 				}
 			}
 			// 4 bytes
-			else if (dwType == 4) {
+			else if (dwType == REG_DWORD) {
 				if (strValue.Length == 0) {
 					byte[] lpData = new byte[4];
 					if (lpData != null) {
@@ -160,13 +160,13 @@ namespace Landevik.Common.Win32
 					}
 				}
 			}
-			else if (dwType == 6) {
+			else if (dwType == REG_LINK) {
 				ASCIIEncoding aEnc = new ASCIIEncoding();
 				UnicodeEncoding wideEnc = new UnicodeEncoding();
 				m_Data = Encoding.Convert(aEnc, wideEnc, aEnc.GetBytes(strValue));
 			}
 			// Multi-string
-			else if (dwType == 7) {
+			else if (dwType == REG_MULTI_SZ) {
 				byte[] lpData = new byte[strValue.Length + 2];
 				if (lpData != null) {
 					// Convert to a byte array
@@ -238,7 +238,7 @@ namespace Landevik.Common.Win32
 					RegKey.SetValue(val, datas);
 				}
 				finally {
-					if (RegKey != null) ((IDisposable) RegKey).Dispose();
+					if (RegKey != null) RegKey.Dispose();
 				}
 				return true;
 			}
