@@ -39,20 +39,20 @@ namespace Landevik.WMP.Resume
             try
             {
                 // Both checkboxes default to checked when the setting is absent.
-                this.ckConfirmResume.Checked = PropertyManager.GetInstance().Properties.Get<bool>("ConfirmResume", true);
-                this.ckRecoverPosition.Checked = PropertyManager.GetInstance().Properties.Get<bool>("RecoverPosition", true);
+                this.ckConfirmResume.Checked = PropertyManager.GetInstance().Properties.Get<bool>("ConfirmResume", ResumeDefaultProperties.ConfirmResume);
+                this.ckRecoverPosition.Checked = PropertyManager.GetInstance().Properties.Get<bool>("RecoverPosition", ResumeDefaultProperties.RecoverPosition);
 
                 // Range is set before Value so the stored value is checked against the 1 to 10
                 // limits; an out-of-range value throws and lands in the catch.
-                this.barSaveFrequency.Minimum = 1;
-                this.barSaveFrequency.Maximum = 10;
-                this.barSaveFrequency.Value = PropertyManager.GetInstance().Properties.Get("SaveFrequency", 2);
+                this.barSaveFrequency.Minimum = ResumeDefaultProperties.SaveFrequencyMinValue;
+                this.barSaveFrequency.Maximum = ResumeDefaultProperties.SaveFrequencyMaxValue;
+                this.barSaveFrequency.Value = PropertyManager.GetInstance().Properties.Get("SaveFrequency", ResumeDefaultProperties.SaveFrequencyDefaultValue);
                 // The disk interval is bounded by the memory interval: from 1 times to 10 times
                 // it, e.g. save every 2 s allows 2 to 20 s.
                 this.barSaveToDiskFrequency.Minimum = this.barSaveFrequency.Value;
                 this.barSaveToDiskFrequency.Maximum = 10 * this.barSaveFrequency.Value;
                 // The default 4 falls inside the default range 2 to 20.
-                this.barSaveToDiskFrequency.Value = PropertyManager.GetInstance().Properties.Get("SaveToDiskFrequency", 4);
+                this.barSaveToDiskFrequency.Value = PropertyManager.GetInstance().Properties.Get("SaveToDiskFrequency", ResumeDefaultProperties.SaveToDiskFrequencyDefaultValue);
                 // Called directly to refresh the disk-bar labels and steps and to write both
                 // values back into the settings.
                 this.barSaveFrequency_Scroll ( null, null );
@@ -72,8 +72,8 @@ namespace Landevik.WMP.Resume
             this.lblSaveFrequency.Text = LocalizationManager.GetInstance().GetString("Resume_Options_General_SaveFrequency");
             this.lblSaveToDiskFrequency.Text = LocalizationManager.GetInstance().GetString("Resume_Options_General_SaveToDiskFrequency");
             // The memory bar is fixed at 1 to 10, so its end labels use constants.
-            this.lblSaveFrequencyMinSec.Text = string.Format ( LocalizationManager.GetInstance().GetString("Resume_Options_General_Frequency"), 1 );
-            this.lblSaveFrequencyMaxSec.Text = string.Format ( LocalizationManager.GetInstance().GetString("Resume_Options_General_Frequency"), 10 );
+            this.lblSaveFrequencyMinSec.Text = string.Format ( LocalizationManager.GetInstance().GetString("Resume_Options_General_Frequency"), ResumeDefaultProperties.SaveFrequencyMinValue );
+            this.lblSaveFrequencyMaxSec.Text = string.Format ( LocalizationManager.GetInstance().GetString("Resume_Options_General_Frequency"), ResumeDefaultProperties.SaveFrequencyMaxValue );
             this.ckConfirmResume.Text = LocalizationManager.GetInstance().GetString("Resume_Options_General_ConfirmResume");
             this.ckRecoverPosition.Text = LocalizationManager.GetInstance().GetString("Resume_Options_General_RecoverPosition");
 

@@ -73,7 +73,7 @@ namespace Landevik.WMP.Resume
 				DialogResult result = DialogResult.Yes;
 
 				// With ConfirmResume off, result stays Yes and the restore runs without asking.
-				if (PropertyManager.GetInstance().Properties.Get<bool>("ConfirmResume", true))
+				if (PropertyManager.GetInstance().Properties.Get<bool>("ConfirmResume", ResumeDefaultProperties.ConfirmResume))
 					{
 					LogManager.GetInstance(LogManager.DEFAULT_KEY).SetInfo("ResumeManager::CheckBeforeRestore", "Asking user about restoring...");
 
@@ -172,7 +172,7 @@ namespace Landevik.WMP.Resume
 				wmp.controls.play();
 
 				// Starts thread which will set media position as soon as possible
-				if (PropertyManager.GetInstance().Properties.Get<bool>("RecoverPosition", true)) StartRestorePositionThread(restored_position);
+				if (PropertyManager.GetInstance().Properties.Get<bool>("RecoverPosition", ResumeDefaultProperties.RecoverPosition)) StartRestorePositionThread(restored_position);
 				}
 			catch (Exception e)
 				{
@@ -248,9 +248,9 @@ namespace Landevik.WMP.Resume
 			// Calling Start again replaces the existing timer instead of running two.
 			if (timer != null) Stop(false);
 			
-			SaveToDiskFrequency = PropertyManager.GetInstance().Properties.Get<int>("SaveToDiskFrequency", 4);
+			SaveToDiskFrequency = PropertyManager.GetInstance().Properties.Get<int>("SaveToDiskFrequency", ResumeDefaultProperties.SaveToDiskFrequencyDefaultValue);
 			// SaveFrequency is in seconds, e.g. the default 2 gives a 2000 ms interval.
-			timer = new System.Timers.Timer(PropertyManager.GetInstance().Properties.Get<int>("SaveFrequency", 2) * 1000);
+			timer = new System.Timers.Timer(PropertyManager.GetInstance().Properties.Get<int>("SaveFrequency", ResumeDefaultProperties.SaveFrequencyDefaultValue) * 1000);
 			timer.Elapsed += elapsedevent;
 		
 			timercounter = 0;
