@@ -22,7 +22,7 @@ namespace Landevik.WMP.Resume
 
         public override uint PLUGIN_PROPERTIES
         {
-            get { return 0x80000001u; }
+            get { return (uint)WMPPluginFlags.PLUGIN_FLAGS_HASPROPERTYPAGE | (uint)WMPPluginType.PLUGIN_TYPE_BACKGROUND; }
         }
 
         /// <summary>
