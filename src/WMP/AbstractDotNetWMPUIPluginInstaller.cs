@@ -30,7 +30,7 @@ namespace Landevik.WMP {
 
 			// Building T runs its constructor, which sets up properties, localization and the
 			// instance id before the installer continues.
-			T plg = new T();
+			new T();
 
 			base.Initialize();
 		}

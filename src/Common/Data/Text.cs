@@ -33,10 +33,7 @@ namespace Landevik.Common.Data
 
         public static string UnicodeByteArrayToString(byte[] characters, int start, int count)
         {
-            UnicodeEncoding encoding = new UnicodeEncoding();
-            string constructedString = encoding.GetString(characters, start, count);
-
-            return constructedString;
+            return new UnicodeEncoding().GetString(characters, start, count);
         }
 
         public static string UTF8ByteArrayToString(byte[] characters)
@@ -48,19 +45,14 @@ namespace Landevik.Common.Data
         {
 
             // The default UTF8Encoding turns invalid bytes into U+FFFD rather than throwing.
-            UTF8Encoding encoding = new UTF8Encoding();
-            string constructedString = encoding.GetString(characters, start, count);
-
-            return constructedString;
+            return new UTF8Encoding().GetString(characters, start, count);
         }
 
 
 
         public static byte[] StringToUTF8ByteArray(string pXmlString)
         {
-            UTF8Encoding encoding = new UTF8Encoding();
-            byte[] byteArray = encoding.GetBytes(pXmlString);
-            return byteArray;
+            return new UTF8Encoding().GetBytes(pXmlString);
         }
     }
 }

@@ -63,7 +63,7 @@ namespace Landevik.WMP.Resume
 		{
 			// Restore is offered only when the player starts with an empty playlist and a saved
 			// playlist exists; otherwise the user's own playlist is left alone.
-			if (((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).currentPlaylist.count != 0) return;
+			if (AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.currentPlaylist.count != 0) return;
 			if (playlist.Keys.Count == 0) return;
 
 			try
@@ -214,7 +214,7 @@ namespace Landevik.WMP.Resume
 						{
 						// Exceptions while reading playState are logged and the loop keeps
 						// polling.
-						done = (((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).playState == WMPPlayState.wmppsPlaying);
+						done = (AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.playState == WMPPlayState.wmppsPlaying);
 						}
 					catch (System.Runtime.InteropServices.COMException e)
 						{
@@ -232,7 +232,7 @@ namespace Landevik.WMP.Resume
 				
 				// The position is applied only if the loop ended with done set; after 50 polls
 				// without it, nothing is changed.
-				if (done) ((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).controls.currentPosition = (double)target;
+				if (done) AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.controls.currentPosition = (double)target;
 
                 LogManager.GetInstance(LogManager.DEFAULT_KEY).SetInfo("ResumeManager::RestorePointPosition", "Media position restored");
 				}
@@ -265,7 +265,7 @@ namespace Landevik.WMP.Resume
 		private void ReloadPlaylist()
 		{
 			if (AbstractDotNetWMPUIPlugin.GetInstance().WMPCore == null) return;
-			if (((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).currentPlaylist == null) return;
+			if (AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.currentPlaylist == null) return;
 
 			LogManager.GetInstance(LogManager.DEFAULT_KEY).SetInfo("ResumeManager::ReloadPlaylist", "Playlist change detected: Loading all playlist elements into memory...");
 
@@ -278,9 +278,9 @@ namespace Landevik.WMP.Resume
 
 				// Items are keyed by name, so two items with the same name keep only the later
 				// one, and all offsets reset to 0.
-				for (int i = 0; i < ((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).currentPlaylist.count; i++)
+				for (int i = 0; i < AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.currentPlaylist.count; i++)
 					{
-					current_media = ((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).currentPlaylist[i];
+					current_media = AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.currentPlaylist[i];
 
 					if (current_media == null) continue;
 
@@ -299,7 +299,7 @@ namespace Landevik.WMP.Resume
 
 		private bool ValidateMediaItemSearch(MediaElement elt)
 		{
-			return (object)elt == (object)((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).currentMedia;
+			return (object)elt == (object)AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.currentMedia;
 		}
 
 		private void WMPCore_CurrentItemChange(object pdispMedia)
@@ -330,12 +330,12 @@ namespace Landevik.WMP.Resume
 					LastDumpState = false;
 
 					if (AbstractDotNetWMPUIPlugin.GetInstance().WMPCore == null) return;
-					if (((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).currentPlaylist == null) return;
+					if (AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.currentPlaylist == null) return;
 
-					IWMPMedia current_media = ((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).currentMedia;
+					IWMPMedia current_media = AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.currentMedia;
 					// The offset is stored under the current media's name, so it depends on
 					// ReloadPlaylist having added that name.
-					if (current_media != null) playlist.Get<MediaElement>(current_media.name).MediaOffset = ((IWMPCore3)(AbstractDotNetWMPUIPlugin.GetInstance().WMPCore)).controls.currentPosition;
+					if (current_media != null) playlist.Get<MediaElement>(current_media.name).MediaOffset = AbstractDotNetWMPUIPlugin.GetInstance().WMPCore.controls.currentPosition;
 
 					timercounter++;
 					LastDumpState = true;

@@ -123,10 +123,10 @@ namespace Landevik.Common.Data.Serialization
 			{
 			// The inverse mapping; a stored wrapper of the wrong type throws an invalid cast,
 			// which XmlDictionary.Get turns into the default value.
-			if (typeof(T).Equals(typeof(Int32)))	return (T)((object)(((SerializableInteger)(object)o).Value));
-			if (typeof(T).Equals(typeof(Boolean)))	return (T)((object)(((SerializableBoolean)(object)o).Value));
-			if (typeof(T).Equals(typeof(String)))	return (T)((object)(((SerializableString)(object)o).Value));
-			if (typeof(T).Equals(typeof(DateTime)))	return (T)((object)(((SerializableDateTime)(object)o).Value));
+			if (typeof(T).Equals(typeof(Int32)))	return (T)(object)((SerializableInteger)o).Value;
+			if (typeof(T).Equals(typeof(Boolean)))	return (T)(object)((SerializableBoolean)o).Value;
+			if (typeof(T).Equals(typeof(String)))	return (T)(object)((SerializableString)o).Value;
+			if (typeof(T).Equals(typeof(DateTime)))	return (T)(object)((SerializableDateTime)o).Value;
 
 			return (T)(object)o;
 			}

@@ -73,7 +73,7 @@ namespace Landevik.Common.Data.Serialization
             foreach(string key in Keys)
             {
                 // Writes one property per key, named by the key.
-                XmlSerialization.CreateXmlProperty(ref xmlEle, ref cnt,key, (IXmlable)Get(key));
+                XmlSerialization.CreateXmlProperty(ref xmlEle, ref cnt,key, Get(key));
             }
         }
     }
