@@ -14,7 +14,7 @@ namespace Landevik.WMP {
 		public abstract uint PLUGIN_PROPERTIES { get; }
 
 		static protected string RegPath {
-			get { return (Path.Combine(@"Software\Microsoft\MediaPlayer\UIPlugins", ClsidStr)); }
+			get { return (Path.Combine(WMPUIPluginRegistration.PLUGIN_INSTALLREGKEY, ClsidStr)); }
 		}
 
 		static protected string ComPath {
@@ -46,7 +46,7 @@ namespace Landevik.WMP {
 				ApplyLocales(PLUGIN_BASENAME);
 
                 // Set the capabilities in the register
-                Win32Registry.SetDWord(unchecked((uint)RegistryHive.LocalMachine), RegPath, "Capabilities", PLUGIN_PROPERTIES);
+                Win32Registry.SetDWord(unchecked((uint)RegistryHive.LocalMachine), RegPath, WMPUIPluginRegistration.PLUGIN_INSTALLREGKEY_CAPABILITIES, PLUGIN_PROPERTIES);
 
             }
             catch (Exception e) {
@@ -59,8 +59,8 @@ namespace Landevik.WMP {
 		public static void ApplyLocales(string BaseName) {
 			// Plugin name and description come from "<BaseName>_Plugin_Name" and
 			// "<BaseName>_Plugin_Description" in the current language.
-			Win32Registry.SetString(Microsoft.Win32.Registry.LocalMachine, RegPath, "FriendlyName", CSharpCompilation.SetAsBetaSoftware(LocalizationManager.GetInstance().GetString(BaseName + "_Plugin_Name")));
-			Win32Registry.SetString(Microsoft.Win32.Registry.LocalMachine, RegPath, "Description", LocalizationManager.GetInstance().GetString(BaseName + "_Plugin_Description"));
+			Win32Registry.SetString(Microsoft.Win32.Registry.LocalMachine, RegPath, WMPUIPluginRegistration.PLUGIN_INSTALLREGKEY_FRIENDLYNAME, CSharpCompilation.SetAsBetaSoftware(LocalizationManager.GetInstance().GetString(BaseName + "_Plugin_Name")));
+			Win32Registry.SetString(Microsoft.Win32.Registry.LocalMachine, RegPath, WMPUIPluginRegistration.PLUGIN_INSTALLREGKEY_DESCRIPTION, LocalizationManager.GetInstance().GetString(BaseName + "_Plugin_Description"));
 		}
 
 		public override void PluginUninstall() {

@@ -29,7 +29,7 @@ namespace Landevik.WMP.Resume {
 		}
 
 		static public string RegPath {
-			get { return (Path.Combine(@"Software\Microsoft\MediaPlayer\UIPlugins", ClsidStr)); }
+			get { return (Path.Combine(WMPUIPluginRegistration.PLUGIN_INSTALLREGKEY, ClsidStr)); }
 		}
 
 		static public string ComPath {
