@@ -29,7 +29,7 @@ namespace Landevik.WMP {
 			return ((AbstractDotNetWMPUIPlugin)AbstractDotNetWMPUIPlugin.Instance);
 		}
 
-		public IntPtr WMPProcess {
+		public IntPtr WMPWindow {
 			get { return(hWndParent); }
 		}
 		
