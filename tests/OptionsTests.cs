@@ -47,6 +47,15 @@ namespace Landevik.Tests
             Assert.Equal(1, saved.Get<int>("SaveFrequency"));
             Assert.Equal(2, saved.Get<int>("SaveToDiskFrequency"));
             Assert.True(Plugin.PumpUntil(() => File.Exists(Plugin.PlaylistFile), 3500));
+
+            // Raising the save frequency above the disk value brings the disk value up to its new minimum.
+            Plugin.WhenShown<PropertyPage>(form =>
+            {
+                Scroll(Plugin.Find<TrackBar>(form, "barSaveFrequency"), 5);
+                Plugin.Click(form, "btApply");
+            });
+            plugin.DisplayPropertyPage(IntPtr.Zero);
+            Assert.Equal(5, XmlSerialization.Deserialize<XmlDictionary>(Plugin.SettingsFile).Get<int>("SaveToDiskFrequency"));
             plugin.SetCore(null);
         }
 

@@ -98,6 +98,8 @@ namespace Landevik.WMP.Resume
             this.barSaveFrequency.TickFrequency = 1;
             // The disk range follows the memory value too, as at load.
             this.barSaveToDiskFrequency.SetRange(this.barSaveFrequency.Value, 10 * this.barSaveFrequency.Value);
+            // Mono's SetRange leaves the disk value where it was, so it is brought into the new range here.
+            this.barSaveToDiskFrequency.Value = Math.Max(this.barSaveToDiskFrequency.Minimum, Math.Min(this.barSaveToDiskFrequency.Maximum, this.barSaveToDiskFrequency.Value));
             this.barSaveToDiskFrequency.TickFrequency = this.barSaveFrequency.Value;
             // Steps by the memory interval so the disk interval moves in multiples of it.
             this.barSaveToDiskFrequency.SmallChange = this.barSaveFrequency.Value;
